@@ -1226,6 +1226,51 @@ namespace SixKeyTouch
 			}
 		}
 		
+		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		{
+			CheckBox box = (CheckBox)sender;
+			if (box.Text == "拆分")
+			{
+				box.Text = "合并";
+				chaifen((Button)groupBox10.Controls["button" + box.Name.Substring(8)], 0, box.Name.Substring(8));
+				box.Checked = false;
+			}
+		}
+
+		/// <summary>
+		/// 拆分：row 0 为上排，1 为下排，box 为该键勾选框的编号。还原后，其余合并按键重新合并。
+		/// </summary>
+		private void chaifen(Button btn, int row, string box)
+		{
+			char[] keys = send_p(row == 0 ? sc : xsc).ToCharArray();
+			int slot = Convert.ToInt32(box) - (row == 0 ? 1 : 13);
+			char key = keys[slot];
+			for (int i = 0; i < 7; i++) if (keys[i] == key) keys[i] = (char)('a' + i);
+			string rest = new string(keys);
+			if (row == 0) MergeRuns(rest, send_p(xsc)); else MergeRuns(send_p(sc), rest);
+		}
+
+		/// <summary>
+		/// 按每个槽位的键号重建排列：相邻同号的槽位合并成一个按键。上排用 button8_Click_1，下排用 btn2。
+		/// </summary>
+		private void MergeRuns(string top, string bottom)
+		{
+			button17_Click(null, null);
+			MergeRow(top, 1);
+			if (radioButton13.Checked) MergeRow(bottom, 13);
+		}
+
+		private void MergeRow(string keys, int first)
+		{
+			for (int i = 0, j; i < 7; i = j + 1)
+			{
+				for (j = i; j < 6 && keys[j + 1] == keys[i]; j++) ;
+				if (j == i) continue;
+				for (int b = i; b <= j; b++) ((CheckBox)Controls.Find("checkBox" + (first + b), true)[0]).Checked = true;
+				if (first == 1) button8_Click_1(null, null); else btn2();
+			}
+		}
+
 		private void groupBox1_Enter(object sender, EventArgs e)
 		{
 

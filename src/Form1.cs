@@ -32,6 +32,33 @@ namespace SixKeyTouch
 		Form2[] newform2 = new Form2[14];
 		 public PanelStruct Panel = new PanelStruct();
 		 public KeyStruct[] Key = new KeyStruct[8];
+		Control controls;
+		TextBox pText;                                      //当前输入文本框
+		string chen;                                        //上排勾选状态
+		string xchen;                                       //下排勾选状态
+		Thread AnalyzeThread;                               //解析线程
+		Thread OrderThread;                                 //读写线程
+
+		public partial class PanelStruct
+		{
+			//面板参数与面板指令清零
+			public void PanelInit()
+			{
+				Array.Clear(PanelBase, 0, PanelBase.Length);
+				Array.Clear(PanelOrder, 0, PanelOrder.Length);
+			}
+		}
+
+		//每个按键的锁定、延时、四个操作的指令与指示灯
+		public class KeyStruct
+		{
+			public byte KeyLock = 0;
+			public byte KeyRelay = 0;
+			public byte[] KeyOrder = new byte[4 * 96];
+			public byte[] OpeaterLed = new byte[4 * 6];
+			public bool bKey = false;
+			public bool[] bOperate = new bool[4];
+		}
 
 
 		public Form1()
@@ -155,9 +182,9 @@ namespace SixKeyTouch
 		}
 		public void MemoryToPanelDisplay()
 		{
-			// When PanelBase[0] is 1, CBoxHuiFu keeps its current state.
-			if (Panel.PanelBase[0] == 1) CBoxPingBi.Checked = false;
-			else if (Panel.PanelBase[1] == 0) CBoxHuiFu.Checked = false;
+			// PanelBase[0] is 1 when CBoxPingBi is unchecked, as PanelDisplayToMemory stores it.
+			if (Panel.PanelBase[0] == 1) CBoxPingBi.Checked = false; else CBoxPingBi.Checked = true;
+			if (Panel.PanelBase[1] == 0) CBoxHuiFu.Checked = false;
 			else CBoxHuiFu.Checked = true;
 			if (Panel.PanelBase[2] == 0) CBoxZiJian.Checked = false;
 			else CBoxZiJian.Checked = true;
@@ -166,6 +193,12 @@ namespace SixKeyTouch
 			// 255 is not a valid list index, so it falls back to the first delay entry.
 			if (Panel.PanelBase[4] == 255) Panel.PanelBase[4] = 0;
 			CMBoxMBdelay.SelectedIndex = Panel.PanelBase[4];
+			if ((Panel.PanelBase[9] & 0x01) > 0) CBoxMBKey1.Checked = true; else CBoxMBKey1.Checked = false;
+			if ((Panel.PanelBase[9] & 0x02) > 0) CBoxMBKey2.Checked = true; else CBoxMBKey2.Checked = false;
+			if ((Panel.PanelBase[9] & 0x04) > 0) CBoxMBKey3.Checked = true; else CBoxMBKey3.Checked = false;
+			if ((Panel.PanelBase[9] & 0x08) > 0) CBoxMBKey4.Checked = true; else CBoxMBKey4.Checked = false;
+			if ((Panel.PanelBase[9] & 0x10) > 0) CBoxMBKey5.Checked = true; else CBoxMBKey5.Checked = false;
+			if ((Panel.PanelBase[9] & 0x20) > 0) CBoxMBKey6.Checked = true; else CBoxMBKey6.Checked = false;
 
 
 			CNBoxMBLED1.SelectedIndex = Panel.PanelBase[6] & 0x01;
@@ -515,6 +548,74 @@ namespace SixKeyTouch
 			Operstep = Oper;
 			Analyze();                                                       //解析操作
 			timer1.Enabled = false;   
+		}
+		//延时，其间继续处理窗体消息
+		private void Delay(int ms)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+		//等待反馈，再按Operstep处理
+		private void Analyze()
+		{
+			int step = Operstep;
+			Thread.Sleep(300);
+			switch (step)
+			{
+				case 0: ReadRecToPanelMemory0(RecBuffer); break;
+				case 1: ReadRecToPanelMemory1(RecBuffer); break;
+				case 2:
+					ReadRecToPanelMemory2(RecBuffer);
+					if (RecCount == 37) MemoryToPanelDisplay();
+					break;
+				case 8:
+					if (RecCount > 0) OrderThread.Resume();
+					else
+					{
+						if (OrderThread.ThreadState == System.Threading.ThreadState.Suspended)
+						{
+							OrderThread.Resume();
+							OrderThread.Abort();
+						}
+						MessageBox.Show("无法接收到正确的反馈。");
+					}
+					break;
+				case 17:
+					if (RecCount == 6) comboBox1.SelectedIndex = RecBuffer[4] - 1;
+					break;
+				case 14:
+					if (RecCount == 6)
+					{
+						if (RecBuffer[4] == 0) radioButton9.Checked = true; else radioButton8.Checked = true;
+					}
+					break;
+				case 9:
+					if (RecCount == 6)
+					{
+						if (RecBuffer[4] == 1) radioButton10.Checked = true; else radioButton11.Checked = true;
+					}
+					break;
+				case 11:
+					if (RecCount == 0) MessageBox.Show("无法接收到正确的反馈。");
+					break;
+				case 12:
+					if (RecCount == 19)
+					{
+						string top = "", bottom = "";
+						for (int i = 0; i < 7; i++)
+						{
+							top += (char)RecBuffer[4 + i];
+							bottom += (char)RecBuffer[11 + i];
+						}
+						MergeRuns(top, bottom);
+					}
+					else MessageBox.Show("无法接收到正确的反馈。");
+					break;
+			}
 		}
 		//**********************************************
 		//				通讯操作

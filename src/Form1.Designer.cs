@@ -33,6 +33,7 @@ namespace SixKeyTouch
 		private TextBox TBoxKeyOrder1, TBoxKeyOrder2, TBoxKeyOrder3, TBoxKeyOrder4, TBoxKeyOrder5, TBoxKeyOrder6;
 		private ComboBox CMBoxLed1, CMBoxLed2, CMBoxLed3, CMBoxLed4, CMBoxLed5, CMBoxLed6, CMBoxLed7, CMBoxLed8;
 		private RadioButton radioButton80, radioButton81, radioButton82, radioButton83;
+		private Button BtnReset, BtnReadKey, BtnWriteKey;
 
 		/// <summary>
 		/// 清理所有正在使用的资源。
@@ -85,6 +86,7 @@ namespace SixKeyTouch
 			foreach (RadioButton r in new RadioButton[] { Port1, Port2, Port3, Port4 }) r.CheckedChanged += new System.EventHandler(this.Port1_CheckedChanged);
 			Put(this, new Label(), "label1", "设备ID", 330, 27, 50, 20);
 			Put(this, CMBoxID = new ComboBox(), "CMBoxID", "254", 380, 24, 60, 24);
+			Put(this, BtnReset = new Button(), "BtnReset", "复位", 450, 20, 80, 30).Click += new System.EventHandler(this.BtnReset_Click);
 			Put(this, NormalStrToHexStr = new Button(), "NormalStrToHexStr", "字符转码", 560, 20, 90, 30).Click += new System.EventHandler(this.NormalStrToHexStr_Click);
 			Put(this, ClearInputData = new Button(), "ClearInputData", "清除", 660, 20, 90, 30).Click += new System.EventHandler(this.ClearInputData_Click);
 
@@ -213,6 +215,8 @@ namespace SixKeyTouch
 			Put(groupBox7, RBtnOper3 = new RadioButton(), "RBtnOper3", "操作3", 180, 14, 80, 24);
 			Put(groupBox7, RBtnOper4 = new RadioButton(), "RBtnOper4", "操作4", 265, 14, 80, 24);
 			Put(groupBox3, label59 = new Label(), "label59", "", 10, 60, 150, 20);
+			Put(groupBox3, BtnReadKey = new Button(), "BtnReadKey", "读取", 220, 55, 75, 26).Click += new System.EventHandler(this.BtnReadKey_Click);
+			Put(groupBox3, BtnWriteKey = new Button(), "BtnWriteKey", "写入", 300, 55, 75, 26).Click += new System.EventHandler(this.BtnWriteKey_Click);
 			PutCombo(groupBox3, CMBoxC1 = new ComboBox(), "CMBoxC1", 10, 85, 50, 4);
 			PutCombo(groupBox3, CMBoxC2 = new ComboBox(), "CMBoxC2", 10, 112, 50, 4);
 			PutCombo(groupBox3, CMBoxC3 = new ComboBox(), "CMBoxC3", 10, 139, 50, 4);

@@ -572,6 +572,15 @@ namespace SixKeyTouch
 					ReadRecToPanelMemory2(RecBuffer);
 					if (RecCount == 37) MemoryToPanelDisplay();
 					break;
+				case 3:
+					ReadRecToKeyMemory(RecBuffer);
+					if (RecCount == 7)
+					{
+						Key[KeyIndex].bKey = true;
+						label57.Text = "已读取过数据";
+						MemoryToKeyDisPlay(KeyIndex);
+					}
+					break;
 				case 8:
 					if (RecCount > 0) OrderThread.Resume();
 					else
@@ -611,7 +620,7 @@ namespace SixKeyTouch
 							top += (char)RecBuffer[4 + i];
 							bottom += (char)RecBuffer[11 + i];
 						}
-						MergeRuns(top, bottom);
+						Invoke(new Action(() => MergeRuns(top, bottom)));    //在界面线程重建排列
 					}
 					else MessageBox.Show("无法接收到正确的反馈。");
 					break;
@@ -641,6 +650,38 @@ namespace SixKeyTouch
 				OrderThread.Start();
 			}
 
+		}
+		//读取当前按键的锁定与延时
+		private void BtnReadKey_Click(object sender, System.EventArgs e)
+		{
+			if (!ComPort.IsOpen)
+			{
+				MessageBox.Show("请先选择连接的通讯端口。 ");
+				return;
+			}
+			int address = 0x0200 + 0x1A0 * KeyIndex;                          //与WriteMemoryToKey同一地址
+			timer1.Enabled = true;
+			Operstep = 3;
+			ReadI2Cmemory((byte)(address >> 8), (byte)address, 2);
+			AnalyzeThread = new Thread(new ThreadStart(Analyze));              //创建解析线程
+			AnalyzeThread.Start();
+		}
+		//写入当前按键的锁定、延时与所选操作
+		private void BtnWriteKey_Click(object sender, System.EventArgs e)
+		{
+			if (!ComPort.IsOpen)
+			{
+				MessageBox.Show("请先选择连接的通讯端口。 ");
+				return;
+			}
+			KeyDisplayToMemory(KeyIndex);
+			if (OperateIndex >= 0) OperDisplayToMemory(OperateIndex);
+			WriteMemoryToKey(KeyIndex);
+		}
+		private void BtnReset_Click(object sender, System.EventArgs e)
+		{
+			if (!ComPort.IsOpen) MessageBox.Show("请先选择连接的通讯端口。 ");
+			else DeviceReset();
 		}
 		private void ReadPanel()
 		{

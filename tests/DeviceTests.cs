@@ -61,10 +61,16 @@ public class DeviceTests : IClassFixture<PanelStandIn>
 	{
 		foreach (Form1 old in Application.OpenForms.OfType<Form1>().ToList())
 		{
-			Ui.Wait(() => new[] { "OrderThread", "AnalyzeThread" }.All(name => old.Get<Thread>(name) == null || !old.Get<Thread>(name).IsAlive));
+			Idle(old);
 			old.Close();
 		}
 		return Ui.Start();
+	}
+
+	// Waits for the window's reading and writing threads to end.
+	static void Idle(Form1 form)
+	{
+		Ui.Wait(() => new[] { "OrderThread", "AnalyzeThread" }.All(name => form.Get<Thread>(name) == null || !form.Get<Thread>(name).IsAlive));
 	}
 
 	static Form1 Connected()
@@ -103,12 +109,20 @@ public class DeviceTests : IClassFixture<PanelStandIn>
 	}
 
 	[Fact]
-	public void PanelReadWithoutReplySaysSo()
+	public void ReadsAndWritesWithoutReplySaySo()
 	{
 		Form1 form = Fresh();
 		form.Get<RadioButton>("Port3").Checked = true;
 		form.Press("BtnReadPanel");
 		Assert.Equal("无法接收到正确的反馈。", Ui.LastMessage());
+		Idle(form);
+		Ui.Forget();
+		form.Press("BtnWritePanel");
+		Assert.Equal(new[] { "无法接收到正确的反馈。", "操作完成，重新上电后启用新的设置。" }, Ui.Said());
+		Idle(form);
+		Ui.Forget();
+		form.Press("button18");
+		Assert.True(Ui.Wait(() => Ui.Said().Contains("无法接收到正确的反馈。")));
 	}
 
 	[Fact]

@@ -150,4 +150,12 @@ public class ScreenTests
 		Assert.Equal(2, form.Get<ComboBox>("CMBoxC2").SelectedIndex);
 		Assert.Equal("0A FF ", form.Get<TextBox>("TBoxKeyOrder2").Text);
 	}
+
+	[Fact]
+	public void LoadParameterFileOpensTheIniDialog()
+	{
+		Form1 form = Ui.Start();
+		form.Press("BtnLoadPara");
+		Assert.Equal("请选择ini配置文件", Ui.LastMessage());
+	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,15 +9,16 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Drives Form1 through its own controls, as Program starts it, and catches its message boxes.
+// Drives Form1 through its own controls, as Program starts it, and closes its message boxes and dialogs, keeping their text.
 static class Ui
 {
 	const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-	public static readonly List<string> Messages = new List<string>();
+	static readonly List<string> Messages = new List<string>();
 
 	static Ui()
 	{
 		// Closes every message box the program shows and keeps its text.
+		HashSet<Form> seen = new HashSet<Form>();
 		new Thread(() =>
 		{
 			while (true)
@@ -25,10 +27,12 @@ static class Ui
 				try
 				{
 					foreach (Form box in Application.OpenForms)
-						if (box.GetType().Name == "MessageBoxForm" && box.Visible)
+						if (box.Modal && box.Visible)
 						{
-							lock (Messages) Messages.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-							box.Invoke(new Action(box.Close));
+							FieldInfo text = box.GetType().GetField("msgbox_text", Any);
+							if (seen.Add(box)) lock (Messages) Messages.Add(text != null ? (string)text.GetValue(box) : box.Text);
+							// A close that comes before the box's own loop has started is lost, so it is sent until the box is gone.
+							box.BeginInvoke(new Action(() => { if (box.Visible) box.Close(); }));
 							break;
 						}
 				}
@@ -37,9 +41,20 @@ static class Ui
 		}) { IsBackground = true }.Start();
 	}
 
-	public static Form1 Start()
+	// The texts shown so far, oldest first.
+	public static string[] Said()
+	{
+		lock (Messages) return Messages.ToArray();
+	}
+
+	public static void Forget()
 	{
 		lock (Messages) Messages.Clear();
+	}
+
+	public static Form1 Start()
+	{
+		Forget();
 		Form1 form = new Form1();
 		form.Show();
 		return form;
@@ -103,7 +118,7 @@ static class Ui
 
 	public static string LastMessage()
 	{
-		Wait(() => { lock (Messages) return Messages.Count > 0; }, 3000);
-		lock (Messages) return Messages.Count > 0 ? Messages[Messages.Count - 1] : null;
+		Wait(() => Said().Length > 0, 3000);
+		return Said().LastOrDefault();
 	}
 }

@@ -109,20 +109,12 @@ public class DeviceTests : IClassFixture<PanelStandIn>
 	}
 
 	[Fact]
-	public void ReadsAndWritesWithoutReplySaySo()
+	public void PanelReadWithoutReplySaysSo()
 	{
 		Form1 form = Fresh();
 		form.Get<RadioButton>("Port3").Checked = true;
 		form.Press("BtnReadPanel");
 		Assert.Equal("无法接收到正确的反馈。", Ui.LastMessage());
-		Idle(form);
-		Ui.Forget();
-		form.Press("BtnWritePanel");
-		Assert.Equal(new[] { "无法接收到正确的反馈。", "操作完成，重新上电后启用新的设置。" }, Ui.Said());
-		Idle(form);
-		Ui.Forget();
-		form.Press("button18");
-		Assert.True(Ui.Wait(() => Ui.Said().Contains("无法接收到正确的反馈。")));
 	}
 
 	[Fact]

@@ -73,6 +73,18 @@ public class ScreenTests
 	}
 
 	[Fact]
+	public void ThreePairsKeepTheirNumbersInBothRows()
+	{
+		Form1 form = TwoRows(new[] { 1, 2 }, new[] { 3, 4 }, new[] { 6, 7 }, new[] { 13, 14 }, new[] { 15, 16 }, new[] { 18, 19 });
+		Assert.Equal("0 1 0 2 3 0 4", form.Keys(1));
+		Assert.Equal("1122344", form.Call("send_p", form.Get<string>("sc")));
+		Assert.Equal("1122344", form.Call("send_p", form.Get<string>("xsc")));
+		form = TwoRows(new[] { 1, 2 }, new[] { 5, 6 }, new[] { 3, 4 });
+		Assert.Equal("0 1 0 2 0 3 4", form.Keys(1));
+		Assert.Equal("1122334", form.Call("send_p", form.Get<string>("sc")));
+	}
+
+	[Fact]
 	public void SplitLeavesTheOtherMerges()
 	{
 		Form1 form = TwoRows(new[] { 1, 2 }, new[] { 4, 5, 6 }, new[] { 13, 14 }, new[] { 16, 17, 18 });

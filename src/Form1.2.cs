@@ -1020,8 +1020,8 @@ namespace SixKeyTouch
 		{
 			OrderThread = new Thread(WriteClo);
 			OrderThread.Start();
-
-			MessageBox.Show("操作完成。");
+			while (OrderThread.IsAlive) Delay(10);                            //等写入线程结束
+			if (ComPort.IsOpen && RecCount > 0) MessageBox.Show("操作完成。");
 			timer1.Enabled = false;
 		}
 

@@ -564,6 +564,8 @@ namespace SixKeyTouch
 		{
 			int step = Operstep;
 			Thread.Sleep(300);
+			// Steps 0 to 2 and 8 resume OrderThread, which must have suspended itself first.
+			if ((step >= 0 && step <= 2) || step == 8) while ((OrderThread.ThreadState & System.Threading.ThreadState.Suspended) == 0) Thread.Sleep(10);
 			switch (step)
 			{
 				case 0: ReadRecToPanelMemory0(RecBuffer); break;
@@ -644,8 +646,9 @@ namespace SixKeyTouch
 
 				OrderThread.Start();
 				Delay(2000);//延时2秒
-				// OrderThread is reassigned here, so any later Resume or Abort in the reply
-				// handlers acts on this newer thread.
+				// OrderThread is reassigned only once the read thread has ended, so the reply
+				// handlers never resume or abort the newer thread.
+				while (OrderThread.IsAlive) Delay(10);                            //等读取线程结束
 				OrderThread = new Thread(new ThreadStart(ReadPanel));          //创建写入线程
 				OrderThread.Start();
 			}
@@ -757,10 +760,10 @@ namespace SixKeyTouch
 				OrderThread.Start();                                              //开始线程
 
 				Delay(2000);//延时2秒
+				while (OrderThread.IsAlive) Delay(10);                            //等写入线程结束
 				OrderThread = new Thread(new ThreadStart(writePanel));     //创建写入线程
 				OrderThread.Start();//设置Panel参数
-				// writePanel may still be running. EcCom enables timer1 again for each command it
-				// sends.
+				while (OrderThread.IsAlive) Delay(10);                            //等设置结束再提示
 				timer1.Enabled = false;
 				MessageBox.Show("操作完成，重新上电后启用新的设置。");
 			}
@@ -899,8 +902,7 @@ namespace SixKeyTouch
 			if (timer1.Enabled)
 			{
 				RecIndex = RecCount;
-				RecCount = RecCount + ComPort.BytesToRead;
-				ComPort.Read(RecBuffer, RecIndex, ComPort.BytesToRead);
+				RecCount = RecCount + ComPort.Read(RecBuffer, RecIndex, Math.Min(ComPort.BytesToRead, RecBuffer.Length - RecIndex));
 			}
 			else
 			{

@@ -137,6 +137,7 @@ public class DeviceTests : IClassFixture<PanelStandIn>
 		form.Get<RadioButton>("radioButton9").Checked = true;
 		form.Get<RadioButton>("radioButton10").Checked = true;
 		form.Press("BtnWritePanel");
+		lock (panel.Frames) Assert.Contains("CA 20 FE CC 04 00 20 01 03 AC", panel.Frames);    // sent before the window says it is done
 		Assert.Equal("操作完成，重新上电后启用新的设置。", Ui.LastMessage());
 		Assert.True(panel.Saw("CA 20 FE CC 0D 00 01 0A 00 01 00 02 03 00 12 04 09 05 AC"));
 		Assert.True(panel.Saw("CA 20 FE CC 23 00 50 20 C3 00 01 0A FF" + Zeros(27) + " AC"));

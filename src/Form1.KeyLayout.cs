@@ -264,7 +264,7 @@ namespace SixKeyTouch
 				{
 					if (radioButton13.Checked)
 					{
-						btn2();
+						MergeBottomRow();
 						return;
 					}
 				}
@@ -302,10 +302,10 @@ namespace SixKeyTouch
 					if (chen.Substring(k - 1, 3) == "111")
 					{
 						btnHeight("button" + Convert.ToString(k + 2), 3);
-						chenk("checkBox" + (k + 2), true);
-						SetchenkText("checkBox" + (k + 2), "拆分");
-						chenk("checkBox" + k, false);
-						chenk("checkBox" + (k + 1), false);
+						SetCheckBoxVisible("checkBox" + (k + 2), true);
+						SetCheckBoxText("checkBox" + (k + 2), "拆分");
+						SetCheckBoxVisible("checkBox" + k, false);
+						SetCheckBoxVisible("checkBox" + (k + 1), false);
 						row = true;
 						baifen = sc.IndexOf("00");
 						if (baifen == -1)
@@ -315,9 +315,9 @@ namespace SixKeyTouch
 						}
 						if (baifen > k)
 						{
-							// n[0] counts top-row merges. Once two exist, only "00" runs are
+							// mergeCount[0] counts top-row merges. Once two exist, only "00" runs are
 							// stripped before the new zeros are inserted.
-							if (n[0] == 2)
+							if (mergeCount[0] == 2)
 							{
 								sc = sc.Replace("00", "");
 							}
@@ -330,7 +330,7 @@ namespace SixKeyTouch
 						// write frame add it to their slot values, so it must drop by the number
 						// of slots swallowed.
 						siz = siz - 2;
-						n[0] = n[0] + 1;
+						mergeCount[0] = mergeCount[0] + 1;
 						// Two zeros mark the two slots swallowed by the bottom key of a triple.
 						// Example: merging keys 3 to 5 turns "1234567" into "120034567". The
 						// buttons then read 1, 2, 0, 0, 3, 4, 5, and the enlarged button5 shows
@@ -355,9 +355,9 @@ namespace SixKeyTouch
 					if (chen.Substring(k - 1, 2) == "11")
 					{
 						btnHeight("button" + Convert.ToString(k + 1), 2);
-						chenk("checkBox" + k, false);
-						chenk("checkBox" + (k + 1), true);
-						SetchenkText("checkBox" + (k + 1), "拆分");
+						SetCheckBoxVisible("checkBox" + k, false);
+						SetCheckBoxVisible("checkBox" + (k + 1), true);
+						SetCheckBoxText("checkBox" + (k + 1), "拆分");
 						baifen = sc.IndexOf("00");
 						row = true;
 						if (baifen == -1)
@@ -367,7 +367,7 @@ namespace SixKeyTouch
 						}
 						if (baifen > k)
 						{
-							if (n[0] == 2)
+							if (mergeCount[0] == 2)
 							{
 								sc = sc.Replace("00", "");
 							}
@@ -377,7 +377,7 @@ namespace SixKeyTouch
 							}
 						}
 						siz = siz - 1;
-						n[0] = n[0] + 1;
+						mergeCount[0] = mergeCount[0] + 1;
 						// A pair swallows one slot. Example: merging keys 2 and 3 turns "1234567"
 						// into "10234567", and the visible keys become 1, 2, 3, 4, 5, 6.
 						sc = sc.Insert(k - 1, "0");
@@ -552,7 +552,7 @@ namespace SixKeyTouch
 		/// <summary>
 		/// Only Visible is set. Names not listed here are ignored.
 		/// </summary>
-		private void chenk(string chenk,bool bo)
+		private void SetCheckBoxVisible(string chenk,bool bo)
 		{
 			if (chenk=="checkBox1")
 			{
@@ -614,7 +614,7 @@ namespace SixKeyTouch
 		}
 
 
-		private void SetchenkText(string chenk, string bo)
+		private void SetCheckBoxText(string chenk, string bo)
 		{
 			if (chenk == "checkBox1")
 			{
@@ -709,7 +709,7 @@ namespace SixKeyTouch
 			// together with the buttons. A partial reset would leave labels and the write frame
 			// out of step.
 			sc = "1234567";
-			n[0] = 0;
+			mergeCount[0] = 0;
 
 			///区分极简全按
 			this.checkBox13.Visible = true;
@@ -742,7 +742,7 @@ namespace SixKeyTouch
 			this.button15.Text = "按键13";
 			this.button16.Text = "按键14";
 			xsc = "1234567";
-			n[1] = 0;
+			mergeCount[1] = 0;
 			siz = 7;
 
 			checked_No();
@@ -766,7 +766,7 @@ namespace SixKeyTouch
 
 	
 		
-		private void btn2()
+		private void MergeBottomRow()
 		{
 			int baifen = 0;
 			int k;
@@ -868,10 +868,10 @@ namespace SixKeyTouch
 						// Second-row checkbox k is checkBox(k+12) and its button is button(k+9).
 						// Example: checkBox13 pairs with button10.
 						btnHeight("button" + Convert.ToString(k +2+9), 3);
-						chenk("checkBox" + (k +2+12), true);
-						SetchenkText("checkBox" + (k +2+12), "拆分");
-						chenk("checkBox" + (k + 12), false);
-						chenk("checkBox" + (k + +12+1), false);
+						SetCheckBoxVisible("checkBox" + (k +2+12), true);
+						SetCheckBoxText("checkBox" + (k +2+12), "拆分");
+						SetCheckBoxVisible("checkBox" + (k + 12), false);
+						SetCheckBoxVisible("checkBox" + (k + +12+1), false);
 						
 												
 						row = true;
@@ -883,7 +883,7 @@ namespace SixKeyTouch
 						}
 						if (baifen > k)
 						{
-							if (n[1] == 2)
+							if (mergeCount[1] == 2)
 							{
 								xsc = xsc.Replace("00", "");
 							}
@@ -893,7 +893,7 @@ namespace SixKeyTouch
 							}
 						}
 						
-						n[1] = n[1] + 1;
+						mergeCount[1] = mergeCount[1] + 1;
 						xsc = xsc.Insert(k - 1, "00");
 						if (baifen > k)
 						{
@@ -914,9 +914,9 @@ namespace SixKeyTouch
 					if (xchen.Substring(k - 1, 2) == "11")
 					{
 						btnHeight("button" + Convert.ToString(k +9+ 1), 2);
-						chenk("checkBox" + (k + 12), false);
-						chenk("checkBox" + (k  +12+ 1), true);
-						SetchenkText("checkBox" + (k + 12 + 1), "拆分");
+						SetCheckBoxVisible("checkBox" + (k + 12), false);
+						SetCheckBoxVisible("checkBox" + (k  +12+ 1), true);
+						SetCheckBoxText("checkBox" + (k + 12 + 1), "拆分");
 						baifen = xsc.IndexOf("00");
 						row = true;
 						if (baifen == -1)
@@ -926,7 +926,7 @@ namespace SixKeyTouch
 						}
 						if (baifen > k)
 						{
-							if (n[1] == 2)
+							if (mergeCount[1] == 2)
 							{
 								xsc = xsc.Replace("00", "");
 							}
@@ -938,7 +938,7 @@ namespace SixKeyTouch
 						
 						// Merging in the second row leaves siz alone, because siz counts only
 						// top-row keys.
-						n[1] = n[1] + 1;
+						mergeCount[1] = mergeCount[1] + 1;
 						xsc = xsc.Insert(k - 1, "0");
 						if (baifen > k)
 						{
@@ -1018,7 +1018,7 @@ namespace SixKeyTouch
 
 		private void button18_Click(object sender, EventArgs e)
 		{
-			OrderThread = new Thread(WriteClo);
+			OrderThread = new Thread(WriteLayout);
 			OrderThread.Start();
 			while (OrderThread.IsAlive) Delay(10);                            //等写入线程结束
 			if (ComPort.IsOpen && RecCount > 0) MessageBox.Show("操作完成。");
@@ -1027,7 +1027,7 @@ namespace SixKeyTouch
 
 
 
-		private void WriteClo()
+		private void WriteLayout()
 		{
 			if (!(ComPort.IsOpen))
 			{
@@ -1040,7 +1040,7 @@ namespace SixKeyTouch
 			string Wennd = null;
 			string Wenzhu = null;
 			
-			Wend = send_p(sc);
+			Wend = ExpandLayout(sc);
 			if (radioButton12.Checked)
 			{
 				// Each top-row slot becomes one two-character byte. Example: sc "10234567" expands
@@ -1057,7 +1057,7 @@ namespace SixKeyTouch
 			}
 			else
 			{
-				Wennd = send_p(xsc);
+				Wennd = ExpandLayout(xsc);
 				for (int ccd = 1; ccd <= 7; ccd++)
 				{
 					Wensc = Wensc + "0" + Wend.Substring(ccd - 1, 1);
@@ -1109,7 +1109,7 @@ namespace SixKeyTouch
 		}
 
 		//十六进制字符串转换成hex格式的byte
-		private static byte[] strToToHexByte(string hexString)
+		private static byte[] StrToHexByte(string hexString)
 		{
 			// Spaces are dropped and every two hex characters become one byte. Example: "CA20"
 			// gives { 0xCA, 0x20 }.
@@ -1126,7 +1126,7 @@ namespace SixKeyTouch
 		/// the digit that follows it. Example: "10234567" gives "1223456", and "001234567" gives
 		/// "1112345". The text must hold at least 7 characters, and the result is always 7.
 		/// </summary>
-		string send_p(string text)
+		string ExpandLayout(string text)
 		{
 			int i = 0;
 			int bf = 0;
@@ -1248,16 +1248,16 @@ namespace SixKeyTouch
 		/// </summary>
 		private void chaifen(Button btn, int row, string box)
 		{
-			char[] keys = send_p(row == 0 ? sc : xsc).ToCharArray();
+			char[] keys = ExpandLayout(row == 0 ? sc : xsc).ToCharArray();
 			int slot = Convert.ToInt32(box) - (row == 0 ? 1 : 13);
 			char key = keys[slot];
 			for (int i = 0; i < 7; i++) if (keys[i] == key) keys[i] = (char)('a' + i);
 			string rest = new string(keys);
-			if (row == 0) MergeRuns(rest, send_p(xsc)); else MergeRuns(send_p(sc), rest);
+			if (row == 0) MergeRuns(rest, ExpandLayout(xsc)); else MergeRuns(ExpandLayout(sc), rest);
 		}
 
 		/// <summary>
-		/// 按每个槽位的键号重建排列：相邻同号的槽位合并成一个按键。上排用 button8_Click_1，下排用 btn2。
+		/// 按每个槽位的键号重建排列：相邻同号的槽位合并成一个按键。上排用 button8_Click_1，下排用 MergeBottomRow。
 		/// </summary>
 		private void MergeRuns(string top, string bottom)
 		{
@@ -1273,7 +1273,7 @@ namespace SixKeyTouch
 				for (j = i; j < 6 && keys[j + 1] == keys[i]; j++) ;
 				if (j == i) continue;
 				for (int b = i; b <= j; b++) ((CheckBox)Controls.Find("checkBox" + (first + b), true)[0]).Checked = true;
-				if (first == 1) button8_Click_1(null, null); else btn2();
+				if (first == 1) button8_Click_1(null, null); else MergeBottomRow();
 			}
 		}
 

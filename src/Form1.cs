@@ -27,7 +27,7 @@ namespace SixKeyTouch
 		string xsc = "1234567";
 		string sc = "1234567";
 		int siz = 7;
-		int[] n = new int[2];
+		int[] mergeCount = new int[2];
 		string[] btn = new string[14];
 		Form2[] newform2 = new Form2[14];
 		 public PanelStruct Panel = new PanelStruct();
@@ -53,9 +53,9 @@ namespace SixKeyTouch
 		public class KeyStruct
 		{
 			public byte KeyLock = 0;
-			public byte KeyRelay = 0;
+			public byte KeyDelay = 0;
 			public byte[] KeyOrder = new byte[4 * 96];
-			public byte[] OpeaterLed = new byte[4 * 6];
+			public byte[] OperateLed = new byte[4 * 6];
 			public bool bKey = false;
 			public bool[] bOperate = new bool[4];
 		}
@@ -82,8 +82,8 @@ namespace SixKeyTouch
 			Control.CheckForIllegalCrossThreadCalls = false;
 			groupBox16.Visible = false;                           //不显示总的操作指令
 			groupBox10.Location = new Point(235, groupBox10.Location.Y);
-			n[0] = 0;
-			n[1] = 0;
+			mergeCount[0] = 0;
+			mergeCount[1] = 0;
 			// The Key entries only exist from here on, so key handlers must not run before Load.
 			for (int i = 0; i < 8; i++) Key[i] = new KeyStruct();
 
@@ -158,25 +158,25 @@ namespace SixKeyTouch
 				// slot's header.
 				Panel.PanelOrder[0] = Convert.ToByte((TBoxMBOrder1.Text.Replace(" ", "").Length) / 2);
 				Panel.PanelOrder[0] += 0xC0;
-				StrToToHexByte(TBoxMBOrder1.Text, Panel.PanelOrder, 2);
+				StrToHexByte(TBoxMBOrder1.Text, Panel.PanelOrder, 2);
 			}
 			if (TBoxMBOrder2.Text.Length > 0)
 			{
 				Panel.PanelOrder[16] = Convert.ToByte((TBoxMBOrder2.Text.Replace(" ", "").Length) / 2);
 				Panel.PanelOrder[16] += 0xC0;
-				StrToToHexByte(TBoxMBOrder2.Text, Panel.PanelOrder, 18);
+				StrToHexByte(TBoxMBOrder2.Text, Panel.PanelOrder, 18);
 			}
 			if (TBoxMBOrder3.Text.Length > 0)
 			{
 				Panel.PanelOrder[32] = Convert.ToByte((TBoxMBOrder3.Text.Replace(" ", "").Length) / 2);
 				Panel.PanelOrder[32] += 0xC0;
-				StrToToHexByte(TBoxMBOrder3.Text, Panel.PanelOrder, 34);
+				StrToHexByte(TBoxMBOrder3.Text, Panel.PanelOrder, 34);
 			}
 			if (TBoxMBOrder4.Text.Length > 0)
 			{
 				Panel.PanelOrder[48] = Convert.ToByte((TBoxMBOrder4.Text.Replace(" ", "").Length) / 2);
 				Panel.PanelOrder[48] += 0xC0;
-				StrToToHexByte(TBoxMBOrder4.Text, Panel.PanelOrder, 50);
+				StrToHexByte(TBoxMBOrder4.Text, Panel.PanelOrder, 50);
 			}
 
 		}
@@ -253,11 +253,11 @@ namespace SixKeyTouch
 			if (CBoxKey4.Checked) Key[keyID].KeyLock +=0x08;
 			if (CBoxKey5.Checked) Key[keyID].KeyLock +=0x10;
 			if (CBoxKey6.Checked) Key[keyID].KeyLock +=0x20;
-			Key[KeyIndex].KeyRelay = Convert.ToByte(CMBoxKeydelay.SelectedIndex);
+			Key[KeyIndex].KeyDelay = Convert.ToByte(CMBoxKeydelay.SelectedIndex);
 			
 
 		}
-		private void MemoryToKeyDisPlay(int keyID)
+		private void MemoryToKeyDisplay(int keyID)
 		{
 
 			if ((Key[KeyIndex].KeyLock & 0x01)>0) CBoxKey1.Checked =true;else CBoxKey1.Checked=false;
@@ -266,7 +266,7 @@ namespace SixKeyTouch
 			if ((Key[KeyIndex].KeyLock & 0x08)>0) CBoxKey4.Checked =true;else CBoxKey4.Checked=false;
 			if ((Key[KeyIndex].KeyLock & 0x10)>0) CBoxKey5.Checked =true;else CBoxKey5.Checked=false;
 			if ((Key[KeyIndex].KeyLock & 0x20)>0) CBoxKey6.Checked =true;else CBoxKey6.Checked=false;
-			CMBoxKeydelay.SelectedIndex = Key[KeyIndex].KeyRelay;
+			CMBoxKeydelay.SelectedIndex = Key[KeyIndex].KeyDelay;
 		}
 		private void OperDisplayToMemory(int operID)
 		{
@@ -279,61 +279,61 @@ namespace SixKeyTouch
 				// operation owns a 96-byte block of six 16-byte slots.
 				Key[KeyIndex].KeyOrder[operID*96] = Convert.ToByte(CMBoxC1.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96] +=Convert.ToByte((TBoxKeyOrder1.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder1.Text ,Key[KeyIndex].KeyOrder,operID*96+2);
+				StrToHexByte(TBoxKeyOrder1.Text ,Key[KeyIndex].KeyOrder,operID*96+2);
 			}
 			if (TBoxKeyOrder2.Text.Length >0)
 			{
 				Key[KeyIndex].KeyOrder[operID*96+16] = Convert.ToByte(CMBoxC2.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96+16] +=Convert.ToByte((TBoxKeyOrder2.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder2.Text ,Key[KeyIndex].KeyOrder,operID*96+18);
+				StrToHexByte(TBoxKeyOrder2.Text ,Key[KeyIndex].KeyOrder,operID*96+18);
 			}
 			if (TBoxKeyOrder3.Text.Length >0)
 			{
 				Key[KeyIndex].KeyOrder[operID*96+32] = Convert.ToByte(CMBoxC3.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96+32] +=Convert.ToByte((TBoxKeyOrder3.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder3.Text ,Key[KeyIndex].KeyOrder,operID*96+34);
+				StrToHexByte(TBoxKeyOrder3.Text ,Key[KeyIndex].KeyOrder,operID*96+34);
 			}
 			if (TBoxKeyOrder4.Text.Length >0)
 			{
 				Key[KeyIndex].KeyOrder[operID*96+48] = Convert.ToByte(CMBoxC4.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96+48] +=Convert.ToByte((TBoxKeyOrder4.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder4.Text ,Key[KeyIndex].KeyOrder,operID*96+50);
+				StrToHexByte(TBoxKeyOrder4.Text ,Key[KeyIndex].KeyOrder,operID*96+50);
 			}
 			if (TBoxKeyOrder5.Text.Length >0)
 			{
 				Key[KeyIndex].KeyOrder[operID*96+64] = Convert.ToByte(CMBoxC5.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96+64] +=Convert.ToByte((TBoxKeyOrder5.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder5.Text ,Key[KeyIndex].KeyOrder,operID*96+66);
+				StrToHexByte(TBoxKeyOrder5.Text ,Key[KeyIndex].KeyOrder,operID*96+66);
 			}
 			if (TBoxKeyOrder6.Text.Length >0)
 			{
 				Key[KeyIndex].KeyOrder[operID*96+80] = Convert.ToByte(CMBoxC6.SelectedIndex<<6);
 				Key[KeyIndex].KeyOrder[operID*96+80] +=Convert.ToByte((TBoxKeyOrder6.Text.Replace(" ","").Length)/2);
-				StrToToHexByte(TBoxKeyOrder6.Text ,Key[KeyIndex].KeyOrder,operID*96+82);
+				StrToHexByte(TBoxKeyOrder6.Text ,Key[KeyIndex].KeyOrder,operID*96+82);
 			}
 			
-			Key[KeyIndex].OpeaterLed[operID*6]= Convert.ToByte(CMBoxLed1.SelectedIndex);
-			Key[KeyIndex].OpeaterLed[operID*6+1]= Convert.ToByte(CMBoxLed2.SelectedIndex);
-			Key[KeyIndex].OpeaterLed[operID*6+2]= Convert.ToByte(CMBoxLed3.SelectedIndex);
-			Key[KeyIndex].OpeaterLed[operID*6+3]= Convert.ToByte(CMBoxLed4.SelectedIndex);
-			Key[KeyIndex].OpeaterLed[operID*6+4]= Convert.ToByte(CMBoxLed5.SelectedIndex);
-			Key[KeyIndex].OpeaterLed[operID*6+5]= Convert.ToByte(CMBoxLed6.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6]= Convert.ToByte(CMBoxLed1.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6+1]= Convert.ToByte(CMBoxLed2.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6+2]= Convert.ToByte(CMBoxLed3.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6+3]= Convert.ToByte(CMBoxLed4.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6+4]= Convert.ToByte(CMBoxLed5.SelectedIndex);
+			Key[KeyIndex].OperateLed[operID*6+5]= Convert.ToByte(CMBoxLed6.SelectedIndex);
 			
 		}
 		/// <summary>
 		/// Works from KeyIndex and OperateIndex rather than the parameter. OperateIndex must be 0–3
 		/// to fit BtnsStore.
 		/// </summary>
-		private void MemoryToOperDisPlay(int operID)
+		private void MemoryToOperDisplay(int operID)
 		{
 			int iKeyID = KeyIndex;
 			int iOperID = OperateIndex;
-			CMBoxLed1.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6];
-			CMBoxLed2.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6+1];
-			CMBoxLed3.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6+2];
-			CMBoxLed4.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6+3];
-			CMBoxLed5.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6+4];
-			CMBoxLed6.SelectedIndex = Key[iKeyID].OpeaterLed[iOperID*6+5];
+			CMBoxLed1.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6];
+			CMBoxLed2.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+1];
+			CMBoxLed3.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+2];
+			CMBoxLed4.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+3];
+			CMBoxLed5.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+4];
+			CMBoxLed6.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+5];
 			
 			//上电时测试
 			if(BtnsStore[KeyIndex,OperateIndex,2]==0)
@@ -421,7 +421,7 @@ namespace SixKeyTouch
 		{
 			byte[] b1=new byte[2];
 			b1[0]=Key[keyID].KeyLock;
-			b1[1]=Key[keyID].KeyRelay;
+			b1[1]=Key[keyID].KeyDelay;
 			byte b2 = 0 ;		//本页高位地址
 			byte b3 = 0;        //本页低位地址
 			// Each key's page starts 0x1A0 (416) bytes after the previous one. For example, key 0
@@ -463,11 +463,11 @@ namespace SixKeyTouch
 				KeyIndex--;
 				groupBox3.Enabled = true;
 				if (Key[KeyIndex].bKey) label57.Text = "已读取过数据"; else label57.Text = "未读取过数据";
-				MemoryToKeyDisPlay(KeyIndex);
+				MemoryToKeyDisplay(KeyIndex);
 				if (OperateIndex >= 0)
 				{
 					if (Key[KeyIndex].bOperate[OperateIndex]) label59.Text = "已读取过数据"; else label59.Text = "未读取过数据";
-					MemoryToOperDisPlay(OperateIndex);
+					MemoryToOperDisplay(OperateIndex);
 				}
 			}
 
@@ -475,7 +475,7 @@ namespace SixKeyTouch
 		}
 		//数据格式转换
 		//将16进制字符串转换为byte数组
-		private void StrToToHexByte(string hexString,byte[] Bytes,int index)
+		private void StrToHexByte(string hexString,byte[] Bytes,int index)
 		{
 			hexString = hexString.Replace(" ", "");                       //将16进制字符串中的空格去掉
 			// Spaces are removed and each pair of digits becomes one byte, so an odd trailing
@@ -538,7 +538,7 @@ namespace SixKeyTouch
 			// data.Length / 2.
 			byte[] send = new byte[data.Length / 2];
 			RecCount = 0;
-			send = strToToHexByte(data);
+			send = StrToHexByte(data);
 			// Byte 2 of the frame is overwritten with the current ID, so the FE in the command
 			// strings only holds its place.
 			send[2] = ID;
@@ -580,7 +580,7 @@ namespace SixKeyTouch
 					{
 						Key[KeyIndex].bKey = true;
 						label57.Text = "已读取过数据";
-						MemoryToKeyDisPlay(KeyIndex);
+						MemoryToKeyDisplay(KeyIndex);
 					}
 					break;
 				case 8:
@@ -888,7 +888,7 @@ namespace SixKeyTouch
 				OperateIndex = Convert.ToInt16(rO.Name.Substring(rO.Name.Length - 1, 1));
 				OperateIndex--;
 				if (Key[KeyIndex].bOperate[OperateIndex]) label59.Text = "已读取过数据"; else label59.Text = "未读取过数据";
-				MemoryToOperDisPlay(OperateIndex);
+				MemoryToOperDisplay(OperateIndex);
 			}
 		}
 		//***************************************************************
@@ -977,7 +977,7 @@ namespace SixKeyTouch
 			if (RecCount == 7)
 			{
 				Key[KeyIndex].KeyLock = RecBuffer[4];
-				Key[KeyIndex].KeyRelay = RecBuffer[5];
+				Key[KeyIndex].KeyDelay = RecBuffer[5];
 			}
 			else MessageBox.Show("无法接收到正确的反馈。");
 		}
@@ -987,7 +987,7 @@ namespace SixKeyTouch
 			// clamped to 4.
 			if (RecCount == (20 + 4 + 4 + 1))
 			{
-				for (int i = 0; i < 24; i++) if (buffer[4 + i] < 4) Key[KeyIndex].OpeaterLed[i] = buffer[4 + i]; else Key[KeyIndex].OpeaterLed[i] = 4;
+				for (int i = 0; i < 24; i++) if (buffer[4 + i] < 4) Key[KeyIndex].OperateLed[i] = buffer[4 + i]; else Key[KeyIndex].OperateLed[i] = 4;
 				OrderThread.Resume();
 			}
 			else

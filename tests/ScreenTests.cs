@@ -40,7 +40,7 @@ public class ScreenTests
 		Assert.Equal(78, form.Get<Button>("button3").Height);
 		Assert.Equal("拆分", form.Get<CheckBox>("checkBox3").Text);
 		Assert.Equal("1 0 2 3 4 5 6", form.Keys(1));
-		Assert.Equal("1223456", form.Call("send_p", form.Get<string>("sc")));
+		Assert.Equal("1223456", form.Call("ExpandLayout", form.Get<string>("sc")));
 		Assert.Equal(6, form.Get<int>("siz"));
 	}
 
@@ -77,11 +77,11 @@ public class ScreenTests
 	{
 		Form1 form = TwoRows(new[] { 1, 2 }, new[] { 3, 4 }, new[] { 6, 7 }, new[] { 13, 14 }, new[] { 15, 16 }, new[] { 18, 19 });
 		Assert.Equal("0 1 0 2 3 0 4", form.Keys(1));
-		Assert.Equal("1122344", form.Call("send_p", form.Get<string>("sc")));
-		Assert.Equal("1122344", form.Call("send_p", form.Get<string>("xsc")));
+		Assert.Equal("1122344", form.Call("ExpandLayout", form.Get<string>("sc")));
+		Assert.Equal("1122344", form.Call("ExpandLayout", form.Get<string>("xsc")));
 		form = TwoRows(new[] { 1, 2 }, new[] { 5, 6 }, new[] { 3, 4 });
 		Assert.Equal("0 1 0 2 0 3 4", form.Keys(1));
-		Assert.Equal("1122334", form.Call("send_p", form.Get<string>("sc")));
+		Assert.Equal("1122334", form.Call("ExpandLayout", form.Get<string>("sc")));
 	}
 
 	[Fact]
@@ -144,8 +144,8 @@ public class ScreenTests
 	{
 		Form1 form = Ui.Start();
 		form.Key[1].KeyLock = 0x05;
-		form.Key[1].KeyRelay = 2;
-		form.Key[1].OpeaterLed[6 + 5] = 3;
+		form.Key[1].KeyDelay = 2;
+		form.Key[1].OperateLed[6 + 5] = 3;
 		form.Key[1].KeyOrder[96 + 16] = 0x82;
 		form.Key[1].KeyOrder[96 + 18] = 0x0A;
 		form.Key[1].KeyOrder[96 + 19] = 0xFF;

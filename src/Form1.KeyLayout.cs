@@ -94,7 +94,7 @@ namespace SixKeyTouch
 			// Controls collection; WinForms throws otherwise.
 			newform2[Convert.ToInt16(T) - 1].TopLevel = false;
 			newform2[Convert.ToInt16(T) - 1].Dock = DockStyle.Fill;
-			panel2.Controls.Add((Control)newform2[Convert.ToInt16(T) - 1]);
+			panel2.Controls.Add(newform2[Convert.ToInt16(T) - 1]);
 			newform2[Convert.ToInt16(T) - 1].Show();
 			panel2.Visible = true;
 			pictureBox2.Visible = true;
@@ -301,7 +301,7 @@ namespace SixKeyTouch
 					// taken as "11". The break allows only one merge per click.
 					if (chen.Substring(k - 1, 3) == "111")
 					{
-						btnHeight("button" + Convert.ToString(k + 2), 3);
+						btnHeight("button" + (k + 2), 3);
 						SetCheckBoxVisible("checkBox" + (k + 2), true);
 						SetCheckBoxText("checkBox" + (k + 2), "拆分");
 						SetCheckBoxVisible("checkBox" + k, false);
@@ -354,7 +354,7 @@ namespace SixKeyTouch
 				{
 					if (chen.Substring(k - 1, 2) == "11")
 					{
-						btnHeight("button" + Convert.ToString(k + 1), 2);
+						btnHeight("button" + (k + 1), 2);
 						SetCheckBoxVisible("checkBox" + k, false);
 						SetCheckBoxVisible("checkBox" + (k + 1), true);
 						SetCheckBoxText("checkBox" + (k + 1), "拆分");
@@ -867,11 +867,11 @@ namespace SixKeyTouch
 
 						// Second-row checkbox k is checkBox(k+12) and its button is button(k+9).
 						// Example: checkBox13 pairs with button10.
-						btnHeight("button" + Convert.ToString(k +2+9), 3);
+						btnHeight("button" + (k +2+9), 3);
 						SetCheckBoxVisible("checkBox" + (k +2+12), true);
 						SetCheckBoxText("checkBox" + (k +2+12), "拆分");
 						SetCheckBoxVisible("checkBox" + (k + 12), false);
-						SetCheckBoxVisible("checkBox" + (k + +12+1), false);
+						SetCheckBoxVisible("checkBox" + (k + 12 + 1), false);
 						
 												
 						row = true;
@@ -913,7 +913,7 @@ namespace SixKeyTouch
 				{
 					if (xchen.Substring(k - 1, 2) == "11")
 					{
-						btnHeight("button" + Convert.ToString(k +9+ 1), 2);
+						btnHeight("button" + (k +9+ 1), 2);
 						SetCheckBoxVisible("checkBox" + (k + 12), false);
 						SetCheckBoxVisible("checkBox" + (k  +12+ 1), true);
 						SetCheckBoxText("checkBox" + (k + 12 + 1), "拆分");
@@ -995,8 +995,7 @@ namespace SixKeyTouch
 				return;
 			}
 			button17_Click(sender, e);//将下方按钮状态还原，防止点击两次读取后按键排序发生改变
-			byte[] Cmd = null;
-			Cmd = new byte[9];
+			byte[] Cmd = new byte[9];
 			// The receive count is cleared and timer1 started before the command goes out, and
 			// Operstep is set before the Analyze thread starts.
 			RecCount = 0;
@@ -1065,7 +1064,7 @@ namespace SixKeyTouch
 					// Second-row keys are numbered after the top row, so each slot adds siz.
 					// Example: with siz 6, the slot values 1 to 7 become 7 to 13. With at most 7
 					// plus 7 the result stays within 1 to 14.
-					Wenzhu = Convert.ToString(Convert.ToInt32(Wennd.Substring(ccd - 1, 1)) + Convert.ToInt32(siz));
+					Wenzhu = Convert.ToString(Convert.ToInt32(Wennd.Substring(ccd - 1, 1)) + siz);
 					// Two-digit results 10 to 14 are rewritten as their hex byte text ("0A" to
 					// "0E"). Single digits get a leading "0" below, so every key takes exactly two
 					// hex characters.
@@ -1131,9 +1130,7 @@ namespace SixKeyTouch
 			int i = 0;
 			int bf = 0;
 			int buweishu = 1;
-			string oldtext = null;
-			
-			oldtext = text;
+			string oldtext = text;
 			for (i = 1; i <= 7; i++)
 			{
 				buweishu = 2;

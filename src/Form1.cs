@@ -85,7 +85,7 @@ namespace SixKeyTouch
 			mergeCount[0] = 0;
 			mergeCount[1] = 0;
 			// The Key entries only exist from here on, so key handlers must not run before Load.
-			for (int i = 0; i < 8; i++) Key[i] = new KeyStruct();
+			for (int i = 0; i < Key.Length; i++) Key[i] = new KeyStruct();
 
 		}
 		//***********************************
@@ -101,7 +101,7 @@ namespace SixKeyTouch
 					// SerialPort will not change PortName while it is open, so the old port is
 					// closed first.
 					if (ComPort.IsOpen) ComPort.Close();
-					ComPort.PortName = (string)rO.Text;
+					ComPort.PortName = rO.Text;
 					ComPort.Open();                       //打开串行通讯端口
 				}
 				catch
@@ -326,14 +326,12 @@ namespace SixKeyTouch
 		/// </summary>
 		private void MemoryToOperDisplay(int operID)
 		{
-			int iKeyID = KeyIndex;
-			int iOperID = OperateIndex;
-			CMBoxLed1.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6];
-			CMBoxLed2.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+1];
-			CMBoxLed3.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+2];
-			CMBoxLed4.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+3];
-			CMBoxLed5.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+4];
-			CMBoxLed6.SelectedIndex = Key[iKeyID].OperateLed[iOperID*6+5];
+			CMBoxLed1.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6];
+			CMBoxLed2.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6+1];
+			CMBoxLed3.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6+2];
+			CMBoxLed4.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6+3];
+			CMBoxLed5.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6+4];
+			CMBoxLed6.SelectedIndex = Key[KeyIndex].OperateLed[OperateIndex*6+5];
 			
 			//上电时测试
 			if(BtnsStore[KeyIndex,OperateIndex,2]==0)
@@ -344,12 +342,12 @@ namespace SixKeyTouch
 			CMBoxLed7.SelectedIndex=BtnsStore[KeyIndex,OperateIndex,0];
 			CMBoxLed8.SelectedIndex=BtnsStore[KeyIndex,OperateIndex,1];
 
-			CMBoxC1.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96] & 0xc0) >> 6;
-			CMBoxC2.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96+16] & 0xc0) >> 6;
-			CMBoxC3.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96+32] & 0xc0) >> 6;
-			CMBoxC4.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96+48] & 0xc0) >> 6;
-			CMBoxC5.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96+64] & 0xc0) >> 6;
-			CMBoxC6.SelectedIndex = (Key[iKeyID].KeyOrder[iOperID*96+80] & 0xc0) >> 6;
+			CMBoxC1.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96] & 0xc0) >> 6;
+			CMBoxC2.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96+16] & 0xc0) >> 6;
+			CMBoxC3.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96+32] & 0xc0) >> 6;
+			CMBoxC4.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96+48] & 0xc0) >> 6;
+			CMBoxC5.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96+64] & 0xc0) >> 6;
+			CMBoxC6.SelectedIndex = (Key[KeyIndex].KeyOrder[OperateIndex*96+80] & 0xc0) >> 6;
 
 			if (Key[KeyIndex].KeyOrder[OperateIndex * 96] > 0)
 			{
@@ -453,12 +451,6 @@ namespace SixKeyTouch
 				// The key number is the last character of the radio button's name, so names must
 				// end in a single digit from 1 to 8.
 				string c = rO.Name.Substring(rO.Name.Length - 1, 1);
-				foreach (Control c1 in groupBox8.Controls)
-				{
-				}
-				foreach (Control c1 in groupBox4.Controls)
-				{
-				}
 				KeyIndex = Convert.ToInt16(c);                                           //编程面板上键的付编号计数的时候从1开始
 				KeyIndex--;
 				groupBox3.Enabled = true;
@@ -536,9 +528,8 @@ namespace SixKeyTouch
 		{
 			// The command string must have an even number of hex digits, since the frame length is
 			// data.Length / 2.
-			byte[] send = new byte[data.Length / 2];
 			RecCount = 0;
-			send = StrToHexByte(data);
+			byte[] send = StrToHexByte(data);
 			// Byte 2 of the frame is overwritten with the current ID, so the FE in the command
 			// strings only holds its place.
 			send[2] = ID;
